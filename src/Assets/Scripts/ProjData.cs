@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ProjData : MonoBehaviour
+{
+    private int dmg;
+    private string type;
+
+    public ProjData(int dmg, string type)
+    {
+        this.dmg = dmg;
+        this.type = type;
+    }
+
+    public int getDmg()
+    {
+        return dmg;
+    }
+
+    public string getType()
+    {
+        return type;
+    }
+}
