@@ -31,7 +31,8 @@ public class JobTests
         "player (0.00, 1.00, 4.93)|player (4.93, 1.00, 5.99)||enemy 10");
 
     [Fact]
-    public void JumpingRisesAndLandsOnTheGround() => Play("", "Space|20*|100*", "|player (0.00, 2.61, 0.00)|player (0.00, 1.00, 0.00)");
+    public void JumpingRisesAndLandsOnTheGround() => Play("", "3*Space|20*|100*|Space",
+        "|player (0.00, 2.76, 0.00)|player (0.00, 1.00, 0.00)|player (0.00, 1.12, ");
 
     [Fact]
     public void FallingOffTheGroundRespawns() => Play("", "250*Vertical=1|100*", "|player (0.00, 1.00, 0.01)");

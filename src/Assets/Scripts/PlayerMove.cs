@@ -42,6 +42,7 @@ public class PlayerMove : MonoBehaviour
         {
             rb.linearVelocity = new Vector3(rb.linearVelocity.x, 0f, rb.linearVelocity.z);
             rb.AddForce(Vector3.up * 6f, ForceMode.Impulse);
+            jumps--;
         }
         
         

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class ProjData : MonoBehaviour
 {
-    private int dmg;
-    private string type;
+    public int dmg;
+    public string type;
 
     public ProjData(int dmg, string type)
     {
