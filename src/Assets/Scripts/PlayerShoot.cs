@@ -18,12 +18,12 @@ public class PlayerShoot : MonoBehaviour
         if (Input.GetButtonDown("Fire1"))
         {
             //instantiate projectile
-            Rigidbody frog = Instantiate(bulletFab, spawn.position, camera.rotation);
+            Rigidbody bullet = Instantiate(bulletFab, spawn.position, camera.rotation);
 
             //push forward along the camera view
-            frog.AddForce(frog.transform.forward * projSpeed, ForceMode.Impulse);
+            bullet.AddForce(bullet.transform.forward * projSpeed, ForceMode.Impulse);
 
-            Destroy(frog.gameObject, 15);
+            Destroy(bullet.gameObject, 15);
         }
     }
 }
