@@ -17,8 +17,7 @@ public class Projectile : MonoBehaviour
     void OnCollisionEnter(Collision collision)
     {
         GameObject collided = collision.gameObject;
-        string tag = collided.tag; 
-        switch (tag)
+        switch (collided.tag)
         {
             case "Enemy":
                 Health enemy = collided.GetComponent<Health>();
